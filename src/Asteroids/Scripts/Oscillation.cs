@@ -18,7 +18,7 @@ public class Oscillation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        movementFactor = Mathf.PingPong((Time.time * speed), 1f);
+        movementFactor = Mathf.PingPong(Time.time * speed, 1f);
         transform.position = Vector3.Lerp(startPosition, endPosition, movementFactor);
     }
 }
