@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine, written from what the game's scripts call: no physics, rendering or sound;
+// A stand-in for the Unity engine, with what the scripts call: no physics, rendering or sound;
 // it keeps the state that the scripts set. AddComponent, SendMessage, PlayerLoop and levelBuilder play a level.
 using System;
 using System.Collections.Generic;

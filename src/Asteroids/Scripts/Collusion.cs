@@ -11,12 +11,12 @@ public class Collusion : MonoBehaviour
     [SerializeField] ParticleSystem DefeatParticle;
     [SerializeField] InputAction Next;
     [SerializeField] InputAction Back;
-    AudioSource Audi;
+    AudioSource audioSource;
     bool isControlleble = true;
     bool isCollidable = true;
 
     void Start() {
-        Audi = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
     // Update is called once per frame
     void Update()
@@ -41,8 +41,8 @@ public class Collusion : MonoBehaviour
     void SuccessSequance() {
         VictoryParticle.Play();
         isControlleble = false;
-        Audi.Stop();
-        Audi.PlayOneShot(Victory);
+        audioSource.Stop();
+        audioSource.PlayOneShot(Victory);
         GetComponent<Movement>().enabled=false;
         Invoke("nextScene", delay +1f);
     }
@@ -50,8 +50,8 @@ public class Collusion : MonoBehaviour
     void CrashSequance() {
         DefeatParticle.Play();
         isControlleble = false;
-        Audi.Stop();
-        Audi.PlayOneShot(Defeat);
+        audioSource.Stop();
+        audioSource.PlayOneShot(Defeat);
         GetComponent<Movement>().enabled=false;
         Invoke("reloadScene", delay +0.8f);
     }

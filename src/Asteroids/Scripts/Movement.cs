@@ -12,14 +12,14 @@ public class Movement : MonoBehaviour
     [SerializeField] ParticleSystem RightEngineParticles;
     [SerializeField] ParticleSystem LeftEngineParticles;
     Rigidbody rb;
-    AudioSource Audi;
+    AudioSource audioSource;
     float rotationa = 0.8f;
     float rotationd = -0.8f;
 
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
     {
-        Audi = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
         rb = GetComponent<Rigidbody>();
     }
 
@@ -72,11 +72,11 @@ public class Movement : MonoBehaviour
 
     void Audios() {
         if(thrust.IsPressed()) {
-            if(!Audi.isPlaying) {
-                Audi.PlayOneShot(MainEngine);
+            if(!audioSource.isPlaying) {
+                audioSource.PlayOneShot(MainEngine);
             }
-        } else if (Audi.isPlaying) {
-            Audi.Stop();
+        } else if (audioSource.isPlaying) {
+            audioSource.Stop();
         }
     }
 
